@@ -29,7 +29,7 @@ public interface IPermissionDefinitionContext
 
     PermissionGroupDefinition AddGroup(string name);
 
-    PermissionGroupDefinition GetGroup(string name);
+    PermissionGroupDefinition GetGroupOrNull(string name);
 }
 
 public class PermissionDefinition(string name) : IHasSimpleStateCheckers<PermissionDefinition>
@@ -89,7 +89,7 @@ public class PermissionDefinitionManager : IPermissionDefinitionContext, ISingle
         return Groups[name] = new PermissionGroupDefinition(name);
     }
 
-    public PermissionGroupDefinition GetGroup(string name)
+    public PermissionGroupDefinition GetGroupOrNull(string name)
     {
         return Groups.GetValueOrDefault(name);
     }

@@ -41,7 +41,7 @@ public class BaseGroupPermissionDefinitionProvider : PermissionDefinitionProvide
     /// </summary>
     private void SetStateChecker(IPermissionDefinitionContext context, string permissionGroupName, string featureName)
     {
-        var permissionGroup = context.GetGroup(permissionGroupName);
+        var permissionGroup = context.GetGroupOrNull(permissionGroupName);
 
         if (permissionGroup != null)
         {
