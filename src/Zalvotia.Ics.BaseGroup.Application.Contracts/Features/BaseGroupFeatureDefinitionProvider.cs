@@ -16,18 +16,18 @@ public class BaseGroupFeatureDefinitionProvider : FeatureDefinitionProvider
         var group = context.AddGroup("Ics.Platform.BaseGroup", L("Feature:BaseGroup"));
 
         // Other modules' feature groups are folded into this group so they show under one heading.
-        string[] toCoreGroupNames = { 
+        string[] movedGroupNames = { 
             "Ics.MessageCenter", 
             "Ics.Face", 
             "Ics.PrefabricationYard",
             "Ics.DeviceHealth",
             "Ics.Uwb",
         };
-        foreach (var name in toCoreGroupNames)
+        foreach (var name in movedGroupNames)
         {
             // The groups must already be defined by the modules listed in DependsOn. A group that
             // is absent is skipped.
-            MoveToSafetyGroup(context, group, name);
+            MoveToBaseGroup(context, group, name);
         }
         
         // Each switch defaults to off, so a tenant sees a module only once it is turned on. These
@@ -76,16 +76,16 @@ public class BaseGroupFeatureDefinitionProvider : FeatureDefinitionProvider
     /// Removes the source group and adds its features again, flattened, under the target group.
     /// Parent–child links are not carried over.
     /// </summary>
-    private void MoveToSafetyGroup(IFeatureDefinitionContext context, FeatureGroupDefinition group, string name)
+    private void MoveToBaseGroup(IFeatureDefinitionContext context, FeatureGroupDefinition group, string name)
     {
-        var smallGroup = context.GetGroupOrNull(name);
-        if (smallGroup == null)
+        var sourceGroup = context.GetGroupOrNull(name);
+        if (sourceGroup == null)
         {
             return;
         }
         // Removed before the features are added again, so each feature name is defined only once.
         context.RemoveGroup(name);
-        foreach (var feature in smallGroup.GetFeaturesWithChildren())
+        foreach (var feature in sourceGroup.GetFeaturesWithChildren())
         {
             // Passes true, true for the two flags after ValueType for every moved feature,
             // whatever the feature had set before.
