@@ -12,8 +12,7 @@ public class BaseGroupFeatureDefinitionProvider : FeatureDefinitionProvider
 {
     public override void Define(IFeatureDefinitionContext context)
     {
-        // Must match BaseGroupFeatures.GroupName. Both are spelled "Ics.Platform.BaseGroup".
-        var group = context.AddGroup("Ics.Platform.BaseGroup", L("Feature:BaseGroup"));
+        var group = context.AddGroup(BaseGroupFeatures.GroupName, L("Feature:BaseGroup"));
 
         // Other modules' feature groups are folded into this group so they show under one heading.
         string[] movedGroupNames = { 
@@ -30,34 +29,32 @@ public class BaseGroupFeatureDefinitionProvider : FeatureDefinitionProvider
             MoveToBaseGroup(context, group, name);
         }
         
-        // Each switch defaults to off, so a tenant sees a module only once it is turned on. These
-        // names must stay equal to the BaseGroupFeatures constants, which the permission provider
-        // uses.
-        group.AddFeature("Ics.Platform.EnableOrganizationUnit", false.ToString(),
+        // Each switch defaults to off, so a tenant sees a module only once it is turned on.
+        group.AddFeature(BaseGroupFeatures.EnableOrganizationUnit, false.ToString(),
             L("Feature:EnableOrganizationUnit"),
             valueType: new ToggleStringValueType());
         
-        group.AddFeature("Ics.Platform.EnableLedScreen", false.ToString(),
+        group.AddFeature(BaseGroupFeatures.EnableLedScreen, false.ToString(),
             L("Feature:EnableLedScreen"),
             valueType: new ToggleStringValueType());
         
-        group.AddFeature("Ics.Platform.EnableWeixinManagement", false.ToString(),
+        group.AddFeature(BaseGroupFeatures.EnableWeixinManagement, false.ToString(),
             L("Feature:EnableWeixinManagement"),
             valueType: new ToggleStringValueType());
         
-        group.AddFeature("Ics.Platform.EnableEasyFlow", false.ToString(),
+        group.AddFeature(BaseGroupFeatures.EnableEasyFlow, false.ToString(),
             L<EasyFlowResource>("EasyFlow"),
             valueType: new ToggleStringValueType());
         
-        group.AddFeature("Ics.Platform.EnableAttendance", false.ToString(),
+        group.AddFeature(BaseGroupFeatures.EnableAttendance, false.ToString(),
             L<AttendanceResource>("Attendance"),
             valueType: new ToggleStringValueType());
         
-        group.AddFeature("Ics.Platform.EnablePrefabricationYard", false.ToString(),
+        group.AddFeature(BaseGroupFeatures.EnablePrefabricationYard, false.ToString(),
             L<PrefabricationYardResource>("PrefabricationYard"),
             valueType: new ToggleStringValueType());
         
-        group.AddFeature("Ics.Platform.EnableProjectManagement", false.ToString(),
+        group.AddFeature(BaseGroupFeatures.EnableProjectManagement, false.ToString(),
             L("Feature:EnableProjectManagement"),
             valueType: new ToggleStringValueType());
     }

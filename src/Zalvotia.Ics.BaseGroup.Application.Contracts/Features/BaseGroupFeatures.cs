@@ -3,8 +3,7 @@ using Volo.Abp.Reflection;
 namespace Zalvotia.Ics.BaseGroup.Features;
 
 /// <summary>
-/// Feature names shared with the permission provider. They must equal the strings registered in
-/// BaseGroupFeatureDefinitionProvider.
+/// Feature names that BaseGroupFeatureDefinitionProvider registers and the permission provider reads.
 /// </summary>
 public class BaseGroupFeatures
 {
